@@ -1,0 +1,4 @@
+public class EntityManager
+{
+    public Player Player = new Player();
+}
