@@ -108,11 +108,12 @@ public class XinYunDaZhuanPan : MonoBehaviour
                 var fartherBrakeDegree = EndRollRound * 360 + result.startDegree - currentdegree;
                 var clooserBrakeDegree = EndRollRound * 360 + result.endDegree - currentdegree;
 
-                // The braking rate comes from v² = 2·a·d, worked per frame in degrees. For
-                // example, speed 10 over 1800 degrees gives a = 100/2/1800 ≈ 0.028 per frame. Any
+                // The braking rate comes from v² = 2·a·d, worked per frame in degrees. Braking in
+                // per-frame steps travels half a step (v/2) further, so d is taken less v/2. For
+                // example, speed 10 over 1800 degrees gives a = 100/2/1795 ≈ 0.028 per frame. Any
                 // rate between the two limits stops the wheel inside the prize's range.
-                var maxAccelerate = rollSpeed * rollSpeed / 2 / fartherBrakeDegree;
-                var minAccelerate = rollSpeed * rollSpeed / 2 / clooserBrakeDegree;
+                var maxAccelerate = rollSpeed * rollSpeed / 2 / (fartherBrakeDegree - rollSpeed / 2);
+                var minAccelerate = rollSpeed * rollSpeed / 2 / (clooserBrakeDegree - rollSpeed / 2);
 
                 var random = new System.Random();
 

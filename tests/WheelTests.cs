@@ -38,6 +38,11 @@ public class WheelTests : SceneTest, IDisposable
         Assert.Contains("event 转盘运行一次", lines);
         Assert.Contains(ended, lines);
 
+        // A prize narrower than half a speed step: the per-frame braking must not run past it.
+        wheel.probabilities = new[] { Prize("c", 200, 202, 1) };
+        Spin();
+        Assert.InRange(wheel.turntable.transform.rotation.eulerAngles.z, 200, 202.1f);
+
         // Destroyed mid-spin: its timer is dropped and "ZpWorking" no longer reaches it.
         KBEngine.Event.fireOut("ZpWorking");
         UnityEngine.Object.Destroy(wheel.gameObject);
