@@ -191,7 +191,7 @@ public class cameraC : MonoBehaviour
 
         // Wall check runs a second time so the orbit or follow position set above is also pulled
         // in front of any obstacle.
-        aaaaaa();
+        CameraAvoidWall();
     }
 
     /// <summary> 相机跟随角色 </summary>
@@ -259,7 +259,7 @@ public class cameraC : MonoBehaviour
         desiredDistance = Mathf.Clamp(desiredDistance, mixdistance, maxdistance);
         correctedDistance = desiredDistance;
 
-        aaaaaa();
+        CameraAvoidWall();
     }
 
 
@@ -277,21 +277,21 @@ public class cameraC : MonoBehaviour
     }
 
     /// <summary> 相机与target之间存在墙体阻挡时 </summary>
-    private void aaaaaa()
+    private void CameraAvoidWall()
     {
         Debug.DrawLine(target.position, this.transform.position, Color.red);
 
         RaycastHit hit;
-        bool neng = false;
+        bool isBlocked = false;
         if (Physics.Linecast(target.position, this.transform.position, out hit))
         {
             correctedDistance = Vector3.Distance(target.position, hit.point);
             correctedDistance = correctedDistance - 1f;
-            neng = true;
+            isBlocked = true;
         }
         // On a hit the camera snaps in at once. Otherwise it eases back out at 1.5 times deltaTime
         // per frame, so it never springs out through the wall.
-        if (neng && correctedDistance <= currentDistance)
+        if (isBlocked && correctedDistance <= currentDistance)
             currentDistance = correctedDistance;
         else
             currentDistance = Mathf.Lerp(currentDistance, correctedDistance, Time.deltaTime * 1.5f);
