@@ -14,7 +14,7 @@ public class CqZhiYinPos : MonoBehaviour
         // The screen position is read once in Start; later moves of this object or the camera are
         // not tracked.
         Vector3 v = Camera.main.WorldToScreenPoint(this.transform.position);
-        print(Camera.main.WorldToScreenPoint(this.transform.position));
+        print(v);
 
         Material mat = new Material(Shader.Find("ELTEFEN/CQZhiYin"));
         mat.SetFloat("_Radius", 60);

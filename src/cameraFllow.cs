@@ -37,7 +37,7 @@ public class cameraFllow : MonoBehaviour
         distance = 8;
         desiredDistance = distance;
 
-        transform.rotation = Quaternion.Euler(new Vector3(30,CurrentCameraRotation,0));
+        transform.rotation = Quaternion.Euler(new Vector3(CurrentCameraRotationX,CurrentCameraRotation,0));
     }
 
     // Update is called once per frame
