@@ -9,7 +9,7 @@ QianDao qianDao = Add<QianDao>("QianDao");
 uiManager ui = Add<uiManager>("uiRoot");
 Add<MeiRiTaskManager>("MeiRiTaskManager");
 
-// 1 to 4: the rocket guide, its steps, the rocket button and the start animation's end
+// The rocket guide, its steps, the rocket button and the start animation's end
 HuoJianJiaoCheng guide = Add<HuoJianJiaoCheng>("huojianJiaoCheng");
 guide.gameObject.SetActive(false);
 guide.jc1 = Hidden("jc1", guide.transform);
@@ -33,7 +33,7 @@ startAni.hjPanel = panel;
 startAni.gameObject.SendMessage("HideStartAni");
 Console.WriteLine($"rocket shown: {panel.huojian.activeSelf}");
 
-// 5: the lucky wheel spins on "ZpWorking" until it prints its prize
+// The lucky wheel spins on "ZpWorking" until it prints its prize
 XinYunDaZhuanPan wheel = Add<XinYunDaZhuanPan>("zhuanpan");
 wheel.turntable = Add<Image>("turntable", wheel.transform).gameObject;
 wheel.EndRollRound = 3;
@@ -43,7 +43,7 @@ KBEngine.Event.fireOut("ZpWorking");
 Run(600);
 Console.WriteLine($"wheel stopped at z {wheel.turntable.transform.eulerAngles.z:F1}");
 
-// 6, 7: a new furniture item's badge, then its details
+// A new furniture item's badge, then its details
 PlayerPrefs.SetInt("newjiaju10001", 1);
 GameObject item = new GameObject("item");
 Image icon = Add<Image>("icon", item.transform);
@@ -53,7 +53,7 @@ badge.gameObject.AddComponent<CqCheckNewJiaJu>();
 Add<CqDownNewJiaJuBut>("details", item.transform);
 Console.WriteLine($"badge shown: {badge.enabled}");
 
-// 8 to 10: a guide spotlight, two taps on the fridge, foam on the chest
+// A guide spotlight, two taps on the fridge, foam on the chest
 GameObject mainCamera = new GameObject("Main Camera");
 mainCamera.tag = "MainCamera";
 mainCamera.AddComponent<Camera>();
@@ -72,7 +72,7 @@ foam.gameObject.tag = "paomo";
 chest.gameObject.SendMessage("OnTriggerEnter2D", foam);
 Console.WriteLine($"chest effect shown: {chest.tx.activeSelf}, chest scale {chest.transform.localScale}");
 
-// 11 to 13: the third-person camera, the main-screen camera, a spinning UI object
+// The third-person camera, the main-screen camera, a spinning UI object
 GameObject hero = new GameObject("hero");
 Transform target = Child("camera", hero.transform).transform;
 target.localPosition = new Vector3(0, 1, 0);
@@ -99,7 +99,7 @@ spinner.rot = new Vector3(0, 0, -6);
 Run(10);
 Console.WriteLine($"spinner at z {spinner.transform.eulerAngles.z:F1}");
 
-// 14: a memory card shows its face, then turns back once the bar has run out
+// A memory card shows its face, then turns back once the bar has run out
 fantuxingPanel cards = Add<fantuxingPanel>("fantuxingPanel");
 cards.timeGo = Child("timeGo", null);
 cards.timeGo.transform.position = new Vector3(3, 0, 0);
